@@ -33,14 +33,14 @@ namespace Common.Mobile.Controls.Controls {
             }
         }
 
-        public void OnLoadFinished(object sender, EventArgs e) {
+        public void OnLoadFinished(object sender, System.EventArgs e) {
             if (LoadFinished != null)
                 LoadFinished(this, e);
         }
 
         public void ReloadPage() {
             if (ReloadPageRequest != null)
-                ReloadPageRequest(this, EventArgs.Empty);
+                ReloadPageRequest(this, System.EventArgs.Empty);
         }
 
         public void RegisterAction(Action<string> callback) {

@@ -1,5 +1,3 @@
-using Xamarin.Forms.GoogleMaps;
-
 namespace Common.Mobile.Models
 {
     public enum DeviceTheme
@@ -131,7 +129,8 @@ namespace Common.Mobile.Models
         StartOrderPastOrdersAccountLocations = 0,
         PastOrderRewardsLocations = 1,
         LocationsRewardsLoyaltyCard = 2,
-        MyAccountRewardsPastOrders = 3
+        MyAccountRewardsPastOrders = 3,
+        Shell
     }
 
     public enum LoadingAnimation
@@ -171,6 +170,7 @@ namespace Common.Mobile.Models
     {
         SingleCard,
         MultipleCard,
-        ListView
+        ListView,
+        ImageOnly
     }
 }
