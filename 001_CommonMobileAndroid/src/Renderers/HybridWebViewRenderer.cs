@@ -65,7 +65,7 @@ namespace Common.Mobile.Android.Renderers
 		public void OnPageFinished()
 	    {
 		    InjectJs(JavaScriptFunction);
-		    Element.OnLoadFinished(this, EventArgs.Empty);
+		    Element.OnLoadFinished(this, System.EventArgs.Empty);
 	    }
 
         /// <summary>
@@ -85,8 +85,7 @@ namespace Common.Mobile.Android.Renderers
 	        // Removes the old bridge and lets the old element release its resources before the new
 	        // element is wired up.
 	        if (e.OldElement != null) {
-                if (Element != null)
-                    Element.InvokeJavaRequested -= ElementOnInvokeJavaRequested;
+                e.OldElement.InvokeJavaRequested -= ElementOnInvokeJavaRequested;
                 Control?.RemoveJavascriptInterface("jsBridge");
                 ((HybridWebView)e.OldElement)?.Cleanup();
             }

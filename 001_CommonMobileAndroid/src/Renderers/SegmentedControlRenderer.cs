@@ -111,7 +111,7 @@ namespace Common.Mobile.Android.Renderers
 		/// Every size change inflates a fresh RadioGroup with new buttons and replaces the native
 		/// control.
 		/// </summary>
-		private void Element_SizeChanged(object sender, EventArgs e)
+		private void Element_SizeChanged(object sender, System.EventArgs e)
 		{
 			var inflater = LayoutInflater.From(_context);
 			_nativeControl = (RadioGroup) inflater.Inflate(Resource.Layout.RadioGroup, null);

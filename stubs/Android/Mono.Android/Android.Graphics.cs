@@ -29,8 +29,6 @@ namespace Android.Graphics
         public byte G { get; }
         public byte B { get; }
 
-        public static Color Gray => new Color(0x88, 0x88, 0x88, 0xFF);
-
         public override string ToString() => $"#{A:X2}{R:X2}{G:X2}{B:X2}";
     }
 

@@ -82,6 +82,8 @@ namespace Android.Views
 
         public void RemoveAllViews() => _children.Clear();
 
+        public void RemoveViewAt(int index) => _children.RemoveAt(index);
+
         public View GetChildAt(int index) => index >= 0 && index < _children.Count ? _children[index] : null;
 
         public int IndexOfChild(View child) => _children.IndexOf(child);
