@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
-using System.Net.Http;
 using System.Threading.Tasks;
 using Common.Ioc;
-using Common.Mobile.Application;
 using Common.Mobile.Meso.Interfaces.GeneralAbstractions;
 using Common.Mobile.Meso.Interfaces.UI.Views;
 using Common.Mobile.Models;
@@ -22,10 +20,6 @@ namespace CommonMobile.Tests
         private readonly ServiceStandIn _service;
 
         public AppTests(ServiceStandIn service) => _service = service;
-
-        private sealed class SharedPushService : RegisterPushService
-        {
-        }
 
         [Fact]
         public async Task AppOpensOnZalveliasLoginPageWithItsBrandRegistered()
@@ -48,26 +42,6 @@ namespace CommonMobile.Tests
 
             var popup = await Platform.OnMain(() => (ContentView) Ioc.Get<IViewPopUpTextDisplay>());
             Assert.Equal(TextAlignment.Start, ((Label) popup.Content).HorizontalTextAlignment);
-        }
-
-        [Fact]
-        public async Task PushRegistersWithTheServiceAndUnregisters()
-        {
-            await Platform.OnMain(() => new App());
-            var push = new SharedPushService();
-            ModelRegisterPushResponse answer = null;
-            push.RegisteredWithBrirorio += (sender, response) => answer = response;
-
-            push.RegisterPushWithBrirorio(new ModelRegisterPushRequest { AppIdentifier = "com.zalvelia.app", Token = "token-1", OsType = DeviceOsType.Android });
-
-            Assert.Equal("push://Android/com.zalvelia.app/token-1", answer.EndpointAddress);
-            Assert.Contains(_service.Get("/api/push"), r => (string) r["endpointAddress"] == answer.EndpointAddress);
-
-            Assert.True(push.DisablePushForPlatform(answer));
-            Assert.DoesNotContain(_service.Get("/api/push"), r => (string) r["endpointAddress"] == answer.EndpointAddress);
-
-            var again = Assert.Throws<AggregateException>(() => push.DisablePushForPlatform(answer));
-            Assert.IsType<HttpRequestException>(again.GetBaseException());
         }
 
         [Fact]

@@ -7,7 +7,6 @@ using Common.Mobile.Android.Implementations;
 using Common.Mobile.Interface.DeviceAbstractions;
 using Common.Mobile.Meso.Interfaces.GeneralAbstractions;
 using Ninject;
-using Xamarin.Forms.GoogleMaps.Android;
 
 namespace Common.Mobile.Android.Application
 {
@@ -63,7 +62,7 @@ namespace Common.Mobile.Android.Application
                 try
                 {
                     //Let android switch to foreground thread and prompt the user ios's uncaught error controller cannot do this
-                    ErrorDetected?.Invoke(this, EventArgs.Empty);
+                    ErrorDetected?.Invoke(this, System.EventArgs.Empty);
                 }
                 catch (System.Exception)
                 {

@@ -115,7 +115,18 @@ namespace Xamarin.Forms
             {
             }
 
-            public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => new SizeRequest();
+            /// <summary>
+            /// A label's text takes half its font size in width for each character and wraps at
+            /// the width given; any other view asks for 100 by 40.
+            /// </summary>
+            public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint)
+            {
+                if (!(view is Label label))
+                    return new SizeRequest(new Size(Math.Min(100, widthConstraint), Math.Min(40, heightConstraint)));
+                var width = (label.Text ?? "").Length * label.FontSize / 2;
+                var lines = width <= widthConstraint ? 1 : Math.Ceiling(width / widthConstraint);
+                return new SizeRequest(new Size(Math.Min(width, widthConstraint), lines * label.FontSize * 1.2));
+            }
         }
     }
 

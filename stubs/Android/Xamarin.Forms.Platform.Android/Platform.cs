@@ -32,7 +32,11 @@ namespace Xamarin.Forms.Platform.Android
 
         public static IVisualElementRenderer GetRenderer(VisualElement element) => (IVisualElementRenderer) element.GetValue(RendererProperty);
 
-        public static void SetRenderer(VisualElement element, IVisualElementRenderer renderer) => element.SetValue(RendererProperty, renderer);
+        public static void SetRenderer(VisualElement element, IVisualElementRenderer renderer)
+        {
+            element.IsPlatformEnabled = renderer != null;
+            element.SetValue(RendererProperty, renderer);
+        }
 
         public static IVisualElementRenderer CreateRendererWithContext(VisualElement element, Context context)
         {

@@ -64,6 +64,9 @@ namespace Xamarin.Forms.Platform.Android
         {
             var density = Context.Resources.DisplayMetrics.Density;
             Layout(0, 0, (int) (System.Math.Max(0, Element.Width) * density), (int) (System.Math.Max(0, Element.Height) * density));
+            for (var i = 0; i < ChildCount; i++)
+                if (!(GetChildAt(i) is IVisualElementRenderer))
+                    GetChildAt(i).Layout(0, 0, Width, Height);
         }
 
         private void UpdateBackground()
@@ -106,6 +109,7 @@ namespace Xamarin.Forms.Platform.Android
             if (Control != null)
                 RemoveViewAt(IndexOfChild(Control));
             Control = control;
+            control.Layout(0, 0, Width, Height);
             AddView(control);
         }
     }
