@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using Android.App;
 using Android.OS;
 using Android.Views;
+using Android.Webkit;
 using Android.Widget;
 using Xamarin.Forms.Platform.Android;
 
@@ -42,6 +43,10 @@ static bool Print(View view, int depth)
         line += $" [{renderer.Element.GetType().Name}]";
     if (view is TextView text)
         line += $" \"{text.Text}\" text {text.TextColor?.ToString() ?? "default"} size {text.TextSize}";
+    if (view is WebView web)
+        line += $" {web.Url}";
+    if (view.BackgroundResource != 0)
+        line += $" drawable {ResourceNames.Find("Drawable", view.BackgroundResource)}";
     if (view.BackgroundColor != null)
         line += $" background {view.BackgroundColor}";
     Console.WriteLine(line + $" {view.Width}x{view.Height}");

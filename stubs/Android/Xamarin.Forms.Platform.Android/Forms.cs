@@ -27,6 +27,7 @@ namespace Xamarin.Forms
             if (IsInitialized) return;
             Device.PlatformServices = new AndroidPlatformServices();
             Device.SetIdiom(TargetIdiom.Phone);
+            Device.Info = new AndroidDeviceInfo();
             DependencyService.Register<ISystemResourcesProvider, AndroidSystemResourcesProvider>();
             Internals.Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
             IsInitialized = true;
@@ -35,6 +36,16 @@ namespace Xamarin.Forms
         private sealed class AndroidSystemResourcesProvider : ISystemResourcesProvider
         {
             public IResourceDictionary GetSystemResources() => new ResourceDictionary();
+        }
+
+        /// <summary>The screen of FormsAppCompatActivity at the display density.</summary>
+        private sealed class AndroidDeviceInfo : DeviceInfo
+        {
+            public override Size PixelScreenSize => new Size(Platform.Android.FormsAppCompatActivity.ScreenWidth, Platform.Android.FormsAppCompatActivity.ScreenHeight);
+
+            public override double ScalingFactor => global::Android.Util.DisplayMetrics.ScreenDensity;
+
+            public override Size ScaledScreenSize => new Size(PixelScreenSize.Width / ScalingFactor, PixelScreenSize.Height / ScalingFactor);
         }
 
         private sealed class AndroidTicker : Ticker
