@@ -24,21 +24,21 @@ namespace CommonMobile.Tests
 {
     /// <summary>The device jobs, on the app as MainActivity starts it.</summary>
     [Collection(AppCollection.Name)]
-    public class DeviceTests
+    public class DeviceTests : IAsyncLifetime
     {
         private readonly ServiceStandIn _service;
-        private readonly MainActivity _activity;
+        private MainActivity _activity;
 
-        public DeviceTests(ServiceStandIn service)
+        public DeviceTests(ServiceStandIn service) => _service = service;
+
+        public async Task InitializeAsync() => _activity = await Platform.OnMain(() =>
         {
-            _service = service;
-            _activity = Platform.OnMain(() =>
-            {
-                var activity = new MainActivity();
-                new Instrumentation().CallActivityOnCreate(activity, null);
-                return activity;
-            }).Result;
-        }
+            var activity = new MainActivity();
+            new Instrumentation().CallActivityOnCreate(activity, null);
+            return activity;
+        });
+
+        public Task DisposeAsync() => Task.CompletedTask;
 
         private static TextView Find(Android.Views.View view) =>
             view as TextView ?? Enumerable.Range(0, (view as Android.Views.ViewGroup)?.ChildCount ?? 0)
@@ -59,7 +59,7 @@ namespace CommonMobile.Tests
         }
 
         [Fact]
-        public void UnhandledExceptionOnAnotherThreadIsReportedToTheService()
+        public async Task UnhandledExceptionOnAnotherThreadIsReportedToTheService()
         {
             var message = "crash " + Guid.NewGuid();
             var crash = Process.Start(new ProcessStartInfo("dotnet", $"\"{ServiceStandIn.Built("tests/CrashApp", "CrashApp.dll")}\" \"{message}\"")
@@ -71,7 +71,7 @@ namespace CommonMobile.Tests
             Assert.True(crash.WaitForExit(60000));
 
             Assert.NotEqual(0, crash.ExitCode);
-            Assert.Contains("ErrorDetected", output.Result);
+            Assert.Contains("ErrorDetected", await output);
             var report = _service.Get("/api/exceptions").Single(r => (string) r["exceptionMessage"] == message);
             Assert.Equal(("Zalvelia", "Android"), ((string) report["application"], (string) report["osType"]));
         }
