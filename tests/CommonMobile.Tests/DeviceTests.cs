@@ -67,7 +67,7 @@ namespace CommonMobile.Tests
                 UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
             });
             var output = crash.StandardOutput.ReadToEndAsync();
-            crash.StandardError.ReadToEndAsync();
+            _ = crash.StandardError.ReadToEndAsync();
             Assert.True(crash.WaitForExit(60000));
 
             Assert.NotEqual(0, crash.ExitCode);
