@@ -6,8 +6,8 @@ namespace Xamarin
 {
     public static class FormsGoogleMaps
     {
-        public static bool IsInitialized { get; private set; }
-
-        public static void Init(Activity activity, Bundle bundle) => IsInitialized = true;
+        public static void Init(Activity activity, Bundle bundle)
+        {
+        }
     }
 }

@@ -16,7 +16,6 @@ namespace Android.App
     {
         public string Label { get; set; }
         public bool MainLauncher { get; set; }
-        public string Theme { get; set; }
     }
 
     public enum Result
@@ -37,8 +36,6 @@ namespace Android.App
         private Intent _resultData;
 
         public Intent Intent { get; internal set; }
-
-        public bool IsFinishing { get; private set; }
 
         /// <summary>The view the activity shows.</summary>
         public Views.View ContentView { get; private set; }
@@ -63,7 +60,6 @@ namespace Android.App
 
         public virtual void Finish()
         {
-            IsFinishing = true;
             if (_caller != null && _requestCode >= 0)
                 new Handler(Looper.MainLooper).Post(() => _caller.OnActivityResult(_requestCode, _resultCode, _resultData));
         }

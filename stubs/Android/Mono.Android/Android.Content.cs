@@ -44,8 +44,6 @@ namespace Android.Content
 
         public Intent PutExtra(string name, bool value) => Put(name, value);
 
-        public Intent PutExtra(string name, string value) => Put(name, value);
-
         public Intent PutExtra(string name, Java.Lang.Object value) => Put(name, value);
 
         public bool HasExtra(string name) => _extras.ContainsKey(name);

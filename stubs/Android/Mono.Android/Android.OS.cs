@@ -2,14 +2,12 @@
 // looper, one thread that runs posted work in order, as Android's UI thread does.
 using System;
 using System.Collections.Concurrent;
-using System.Collections.Generic;
 using System.Threading;
 
 namespace Android.OS
 {
     public class Bundle : Java.Lang.Object
     {
-        internal readonly Dictionary<string, object> Values = new Dictionary<string, object>();
     }
 
     public enum BuildVersionCodes

@@ -135,7 +135,6 @@ namespace Javax.Crypto
         private Cipher(string transformation) => Transformation = transformation;
 
         public string Transformation { get; }
-        public CipherMode Mode { get; private set; }
 
         public static Cipher GetInstance(string transformation) => new Cipher(transformation);
 
@@ -143,7 +142,6 @@ namespace Javax.Crypto
         {
             if (key == null || !Transformation.StartsWith(key.Algorithm + "/", StringComparison.Ordinal))
                 throw new ArgumentException("The key does not fit " + Transformation);
-            Mode = mode;
         }
     }
 }
