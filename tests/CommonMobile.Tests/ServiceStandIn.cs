@@ -48,7 +48,7 @@ namespace CommonMobile.Tests
         {
             var directory = new DirectoryInfo(AppContext.BaseDirectory);
             var configuration = directory.Parent.Name;
-            while (!File.Exists(Path.Combine(directory.FullName, "CommonMobile.sln")))
+            while (!File.Exists(Path.Combine(directory.FullName, "CommonMobile.slnx")))
                 directory = directory.Parent;
             return Path.Combine(directory.FullName, project, "bin", configuration, "net10.0", file);
         }
