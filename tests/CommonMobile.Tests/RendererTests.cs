@@ -91,6 +91,9 @@ namespace CommonMobile.Tests
             await next.Call("send('fresh')");
             Assert.Equal(new[] { "fresh 1" }, next.Received);
             Assert.Equal(3, page.Received.Count);
+
+            await Platform.OnMain(() => next.View.Source = null);
+            Assert.Equal(first, renderer.Control.Url);
         }
 
         [Fact]

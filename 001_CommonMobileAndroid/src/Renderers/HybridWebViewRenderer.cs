@@ -116,7 +116,8 @@ namespace Common.Mobile.Android.Renderers
 	    protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
 	    {
 		    base.OnElementPropertyChanged(sender, e);
-		    if (e.PropertyName == "Source")
+		    // A null Source loads nothing, as when the element arrives without one.
+		    if (e.PropertyName == "Source" && Element.Source != null)
 		    {
 			    HandleNavigationInjection((UrlWebViewSource) ((HybridWebView) sender).Source);
 		    }
