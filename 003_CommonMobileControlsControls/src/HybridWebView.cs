@@ -58,7 +58,7 @@ namespace Common.Mobile.Controls.Controls {
         public void InvokeAction(string data) {
             if (_action == null || data == null)
                 return;
-            Device.BeginInvokeOnMainThread(() => _action.Invoke(data));
+            Device.BeginInvokeOnMainThread(() => _action?.Invoke(data));
         }
 
         /// <summary>

@@ -94,6 +94,9 @@ namespace CommonMobile.Tests
 
             await Platform.OnMain(() => next.View.Source = null);
             Assert.Equal(first, renderer.Control.Url);
+            await Platform.OnMain(() => { next.View.InvokeAction("late"); next.View.Cleanup(); return true; });
+            await Platform.OnMain(() => true);
+            Assert.Equal(new[] { "fresh 1" }, next.Received);
         }
 
         [Fact]
