@@ -34,17 +34,15 @@ namespace Common.Mobile.Android.Activities
         {
             base.OnActivityResult(requestCode, resultCode, data);
 
-            // Card.IO returns no intent data when the user backs out, which is treated as a
-            // cancel.
-            if (data == null)
+            // Card.IO returns no intent data when the user backs out; that, or data without a scan
+            // result, is treated as a cancel.
+            if (data == null || !data.HasExtra(CardIOActivity.ExtraScanResult))
             {
                 MessagingCenter.Send(this, "CardCanceled");
                 Finish();
                 return;
             }
 
-            // Data without a scan result neither sends a message nor finishes, leaving this
-            // activity open.
             if (data.HasExtra(CardIOActivity.ExtraScanResult))
             {
                 CreditCard scanResult = data.GetParcelableExtra(CardIOActivity.ExtraScanResult).JavaCast<CreditCard>();
