@@ -36,10 +36,7 @@ namespace Common.Mobile.Android.Renderers
 				{
 					_nativeControl.CheckedChange -= NativeControl_ValueChanged;
 				}
-				if(Element != null)
-				{
-					Element.SizeChanged -= Element_SizeChanged;
-				}
+				e.OldElement.SizeChanged -= Element_SizeChanged;
 			}
 
 			if (e.NewElement != null)
