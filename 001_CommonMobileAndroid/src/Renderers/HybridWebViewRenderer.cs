@@ -85,6 +85,7 @@ namespace Common.Mobile.Android.Renderers
 	        // Removes the old bridge and lets the old element release its resources before the new
 	        // element is wired up.
 	        if (e.OldElement != null) {
+                e.OldElement.ReloadPageRequest -= ElementOnReloadPageRequest;
                 e.OldElement.InvokeJavaRequested -= ElementOnInvokeJavaRequested;
                 Control?.RemoveJavascriptInterface("jsBridge");
                 ((HybridWebView)e.OldElement)?.Cleanup();
@@ -92,7 +93,7 @@ namespace Common.Mobile.Android.Renderers
 
             if (e.NewElement != null && Element != null && Control != null)
             {
-	            Element.ReloadPageRequest += (sender, args) => {Control?.Reload();};
+	            Element.ReloadPageRequest += ElementOnReloadPageRequest;
 	            Element.InvokeJavaRequested += ElementOnInvokeJavaRequested;
                 Control.AddJavascriptInterface(new JavaScriptBridge(this), "jsBridge");
 
@@ -103,6 +104,11 @@ namespace Common.Mobile.Android.Renderers
                 // InvalidCastException here.
                 HandleNavigationInjection((UrlWebViewSource) Element.Source);
             }
+        }
+
+        void ElementOnReloadPageRequest(object sender, System.EventArgs args)
+        {
+            Control?.Reload();
         }
 
         /// <summary>
@@ -132,6 +138,19 @@ namespace Common.Mobile.Android.Renderers
 	    {
 		    // A null Url is passed on as an empty string instead of null.
 		    Control.LoadUrl(source.Url ?? "");
+	    }
+
+	    /// <summary>
+	    /// A disposed renderer leaves its element's reload and script requests.
+	    /// </summary>
+	    protected override void Dispose(bool disposing)
+	    {
+		    if (Element != null)
+		    {
+			    Element.ReloadPageRequest -= ElementOnReloadPageRequest;
+			    Element.InvokeJavaRequested -= ElementOnInvokeJavaRequested;
+		    }
+		    base.Dispose(disposing);
 	    }
 
 	    /// <summary>
