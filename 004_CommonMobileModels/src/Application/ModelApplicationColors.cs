@@ -695,10 +695,7 @@ namespace Common.Mobile.Models.Application
         private string _biometricButtonColor;
         public string BiometricButtonColor
         {
-            // Unlike the other getters, this one stores the fallback in the field on first read. A
-            // later change to PrimaryApplicationColor no longer affects it, and it stays unset
-            // only while the primary color is null.
-            get { return _biometricButtonColor ?? (_biometricButtonColor = PrimaryApplicationColor); }
+            get { return _biometricButtonColor ?? PrimaryApplicationColor; }
             set => _biometricButtonColor = value;
         }
 
