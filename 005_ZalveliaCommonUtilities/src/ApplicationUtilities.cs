@@ -186,7 +186,7 @@ namespace Zalvelia.Common.Utilities
                         LoginStartOrderFontSize = loginStartOrderButtonFontSize,
                         LoginTagLineFontSize = loginTagLineFontSize,
                         LoginButtonFontSize = loginButtonFontSize,
-                        LoginTextButtonFontSize = loginTagLineFontSize,
+                        LoginTextButtonFontSize = loginTextButtonFontSize,
                         LocationItemHeaderFontSize = bodyFontSize,
                         LocationItemBodyFontSize = itemHeaderSize,
                         LocationItemActionFontSize = itemBodySize,
