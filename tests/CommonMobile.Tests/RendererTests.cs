@@ -102,13 +102,14 @@ namespace CommonMobile.Tests
         [Fact]
         public async Task SegmentedControlBuildsItsSegmentsAndFollowsTheSelection()
         {
-            var control = new SegmentedControl { TintColor = Color.Blue, SelectedTextColor = Color.White, SelectedSegment = 0 };
+            var control = new SegmentedControl { TintColor = Color.Green, SelectedTextColor = Color.White, SelectedSegment = 0 };
             foreach (var text in new[] { "One", "Two", "Three" })
                 control.Children.Add(new SegmentedControlOption { Text = text });
             var changes = 0;
             control.ValueChanged += (sender, args) => changes++;
             var renderer = (SegmentedControlRenderer) await Render(control);
             Assert.Equal(1, changes);
+            await Platform.OnMain(() => control.TintColor = Color.Blue);
 
             var group = await Platform.OnMain(() => { control.Layout(new Rectangle(0, 0, 300, 40)); return renderer.Control; });
             var buttons = Enumerable.Range(0, 3).Select(i => (RadioButton) group.GetChildAt(i)).ToArray();

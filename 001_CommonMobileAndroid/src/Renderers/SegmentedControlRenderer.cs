@@ -51,14 +51,18 @@ namespace Common.Mobile.Android.Renderers
 		{
 			base.OnElementPropertyChanged (sender, e);
 
+			// Before the first size change there is no native group; it is built from the current
+			// values then.
+			if (_nativeControl == null && e.PropertyName != "Renderer") return;
+
 			if (e.PropertyName == "Renderer")
 			{
 				Element.ValueChanged?.Invoke(Element, null);
 			}
 			else if (e.PropertyName == "SelectedSegment")
 			{
-				// Needs the native group to exist and SelectedSegment to be a valid child index;
-				// otherwise GetChildAt returns null and this throws.
+				// Needs SelectedSegment to be a valid child index; otherwise GetChildAt returns null
+				// and this throws.
 				var radioButton = (RadioButton)_nativeControl.GetChildAt (Element.SelectedSegment);
 				// Checking raises CheckedChange, which sets SelectedSegment to the same index; an
 				// unchanged bindable value raises no further property change.
