@@ -14,7 +14,7 @@ namespace Common.Mobile.Android.Renderers
 			if (i == Element.SelectedSegment)
 			{
 				radioButton.SetTextColor(Element.SelectedTextColor.ToAndroid());
-				_v = radioButton;
+				_selectedRadioButton = radioButton;
 			}
 			else
 			{

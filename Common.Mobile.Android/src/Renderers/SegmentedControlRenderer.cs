@@ -21,7 +21,7 @@ namespace Common.Mobile.Android.Renderers
 		/// Holds the previously checked button so its text colour can be reset when the selection
 		/// moves.
 		/// </summary>
-		private RadioButton _v;
+		private RadioButton _selectedRadioButton;
 
 		public SegmentedControlRenderer() : base(null) { }
 		public SegmentedControlRenderer(Context context) : base(context) { _context = context; }
@@ -93,7 +93,7 @@ namespace Common.Mobile.Android.Renderers
 				_nativeControl.CheckedChange -= NativeControl_ValueChanged;
 				_nativeControl.Dispose();
 				_nativeControl = null;
-				_v = null;
+				_selectedRadioButton = null;
 			}
 
 			if(Element != null)
@@ -176,8 +176,8 @@ namespace Common.Mobile.Android.Renderers
 				var id = group.CheckedRadioButtonId;
 				var radioButton = group.FindViewById(id);
 				// Converts the view id into the child index, which is what SelectedSegment stores.
-				var radioId = group.IndexOfChild(radioButton);
-				var btn = (RadioButton)group.GetChildAt(radioId);
+				var radioIndex = group.IndexOfChild(radioButton);
+				var btn = (RadioButton)group.GetChildAt(radioIndex);
 
 			    global::Android.Graphics.Color colorToUse = Element.IsEnabled
 			        ? Element.TintColor.ToAndroid()
@@ -185,12 +185,12 @@ namespace Common.Mobile.Android.Renderers
 
                 // The previous selection reverts to the tint colour, or gray when disabled; the
                 // new one takes SelectedTextColor.
-                _v.SetTextColor (colorToUse);
+                _selectedRadioButton.SetTextColor (colorToUse);
 				btn.SetTextColor(Element.SelectedTextColor.ToAndroid());
 
-				_v = btn;
+				_selectedRadioButton = btn;
 
-				Element.SelectedSegment = radioId;
+				Element.SelectedSegment = radioIndex;
 			}
 		}
 	}
