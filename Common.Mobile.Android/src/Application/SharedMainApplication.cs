@@ -77,7 +77,7 @@ namespace Common.Mobile.Android.Application
                     System.Threading.Tasks.Task.Run(() => logger.SendException(ex)).Wait();
             };
 
-            if ((int)Build.VERSION.SdkInt >= 11)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Honeycomb)
             {
                 // Lifts all StrictMode checks, so disk and network calls on the main thread are
                 // not flagged.

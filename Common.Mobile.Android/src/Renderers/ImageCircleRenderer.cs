@@ -37,7 +37,7 @@ namespace Common.Mobile.Android.Renderers
                 return;
 
             // Required for older versions of Android which can crash when using clipping
-            if ((int)Build.VERSION.SdkInt < 21)
+            if (Build.VERSION.SdkInt < BuildVersionCodes.Lollipop)
                 SetLayerType(global::Android.Views.LayerType.Software, null);
         }
 
