@@ -39,9 +39,9 @@ namespace Common.Mobile.Android.Implementations
 
         public BioMetricSecurityAndroid(string key) : this(Common.Ioc.Ioc.Get<IUserDialogs>(), key) { }
 
-        public BioMetricSecurityAndroid(IUserDialogs userUserDialogs, string keyName)
+        public BioMetricSecurityAndroid(IUserDialogs userDialogs, string keyName)
 		{
-			_userDialogs = userUserDialogs;
+			_userDialogs = userDialogs;
 			_keyName = keyName;
 		}
 
