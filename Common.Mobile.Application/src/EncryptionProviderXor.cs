@@ -25,14 +25,13 @@ namespace Common.Mobile.Application
                 return null;
             }
 
-            StringBuilder builder = new StringBuilder(data);
             StringBuilder result = new StringBuilder(data.Length);
 
             for (int ctr = 0; ctr < data.Length; ctr++)
             {
-                char blah = builder[ctr];
-                blah = (char)(blah ^ xorKey);
-                result.Append(blah);
+                char character = data[ctr];
+                character = (char)(character ^ xorKey);
+                result.Append(character);
             }
 
             return result.ToString();
