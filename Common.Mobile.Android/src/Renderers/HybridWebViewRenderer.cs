@@ -78,8 +78,7 @@ namespace Common.Mobile.Android.Renderers
 	        // The WebView is created only once; later element swaps reuse the same control.
 	        if (Control == null)
 	        {
-		        WebView webView = CreateNativeControl();
-		        SetNativeControl(webView);
+		        SetNativeControl(CreateNativeControl());
 	        }
 
 	        // Removes the old bridge and lets the old element release its resources before the new
@@ -88,7 +87,7 @@ namespace Common.Mobile.Android.Renderers
                 e.OldElement.ReloadPageRequest -= ElementOnReloadPageRequest;
                 e.OldElement.InvokeJavaRequested -= ElementOnInvokeJavaRequested;
                 Control?.RemoveJavascriptInterface("jsBridge");
-                ((HybridWebView)e.OldElement)?.Cleanup();
+                e.OldElement.Cleanup();
             }
 
             if (e.NewElement != null && Element != null && Control != null)
