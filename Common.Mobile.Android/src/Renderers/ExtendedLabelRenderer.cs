@@ -21,9 +21,7 @@ namespace Common.Mobile.Android.Renderers
 			
 			// Hard cast: this renderer is registered only for ExtendedLabel, so any other element
 			// type throws here.
-			ExtendedLabel view = (ExtendedLabel)Element;
-            TextView control = Control;
-            UpdateUi(view, control);
+			UpdateUi((ExtendedLabel)Element, Control);
 		}
 
 		/// <summary>
